@@ -13,9 +13,7 @@ public class Bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Movement scales by fixedDeltaTime although it runs in Update, so speed per second
-        // depends on frame rate.
-        transform.Translate(transform.up * speed * Time.fixedDeltaTime, Space.World);
+        transform.Translate(transform.up * speed * Time.deltaTime, Space.World);
         
     }
 

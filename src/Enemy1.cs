@@ -40,9 +40,8 @@ public class Enemy1 : MonoBehaviour
 
     void Move()
     {
-        // rotate_interval starts at 0 and is reset to 0, so this branch runs every physics step
-        // and a new random direction is picked each step.
-        if (rotate_interval >= 0)
+        // A new random direction is picked once 0.4 s have accumulated, then the timer resets to zero.
+        if (rotate_interval >= 0.4f)
         {
             // 0 down, 1 up, 2 left, 3 right; Range excludes 4.
             var _num = Random.Range(0, 4);

@@ -14,6 +14,10 @@ public class Map : MonoBehaviour
         Instantiate(item[4], new Vector3(-1, -7f, 0), Quaternion.identity);
         Instantiate(item[4], new Vector3(0, -7f, 0), Quaternion.identity);
         Instantiate(item[4], new Vector3(1, -7f, 0), Quaternion.identity);
+        for (int i = -1; i < 2; i++)
+        {
+            itemPosition.Add(new Vector3(i, -7f, 0));
+        }
         // Outer border: rows at y=±9 for x -11..11, columns at x=±11 for y -8..8.
         for (int i = -11; i < 12; i++)
         {
@@ -82,8 +86,7 @@ public class Map : MonoBehaviour
     /// </summary>
     private bool HasThePosition(Vector3 createPos)
     {
-        // Only randomly placed items are recorded, so a random item can land on the base or the
-        // fixed cells around it.
+        // The fixed pieces at y=-7 are recorded in Awake; the rest lie outside the random range.
         for (int i = 0; i < itemPosition.Count; i++)
         {
             if (createPos == itemPosition[i])

@@ -5,6 +5,7 @@ public class Tank : MonoBehaviour
     public Vector3 angle;
     public GameObject bulletPrefab;
     public GameObject explodePrefab;
+    public float bullet_interval;
     public static Vector3 tank_postion;
     public float speed = 15f;
     public static GameObject tank_Obj;
@@ -58,11 +59,12 @@ public class Tank : MonoBehaviour
 
     void Attack()
     {
-        // GetKey is true each physics step the key is held, so one bullet spawns per step with no
-        // cooldown.
-        if (Input.GetKey(KeyCode.Space))
+        // Holding the key fires once 0.4 s have accumulated, then the timer resets to zero.
+        bullet_interval += Time.fixedDeltaTime;
+        if (Input.GetKey(KeyCode.Space) && bullet_interval >= 0.4f)
         {
             Instantiate(bulletPrefab, transform.position, Quaternion.Euler(angle));
+            bullet_interval = 0f;
         }
     }
     void Die()

@@ -98,10 +98,10 @@ public class GameTests
             Near(way, tank.up);
         }
         Assert.Equal(new Vector3(0, 0, 180), tank.GetComponent<Tank>().angle);
-        Frames(3, KeyCode.Space);
+        Frames(21, KeyCode.Space);
         Frames(5);
         var bullets = Object.FindObjectsOfType<Bullet>();
-        Assert.Equal(3, bullets.Length);
+        Assert.Equal(2, bullets.Length);
         Assert.All(bullets, b => Assert.True(b.isPlayerBullet && b.transform.position.y < tank.position.y - 0.9f));
     }
 
@@ -160,17 +160,23 @@ public class GameTests
     }
 
     [Fact]
-    public void Enemy1FiresEachPointFourSecondsAndMovesAlongOneAxis()
+    public void Enemy1FiresAndTurnsEachPointFourSecondsAndMovesAlongOneAxis()
     {
         Load(2);
         var enemy = Put(Program.enemy1, 0, 0).transform;
+        var heading = Vector3.zero;
         for (var frame = 1; frame <= 50; frame++)
         {
             var start = enemy.position;
             Frames(1);
             var step = enemy.position - start;
             Assert.True(step.x == 0 || step.y == 0);
-            Assert.Equal(0.3, System.Math.Abs(step.x + step.y), 3);
+            Assert.Equal(frame < 21 ? 0 : 0.3, System.Math.Abs(step.x + step.y), 3);
+            if (frame > 21 && frame < 42)
+            {
+                Near(heading, step);
+            }
+            heading = step;
             Assert.Equal(frame < 21 ? 0 : frame < 42 ? 1 : 2, Object.FindObjectsOfType<Bullet>().Length);
         }
         Assert.All(Object.FindObjectsOfType<Bullet>(), b => Assert.False(b.isPlayerBullet));
