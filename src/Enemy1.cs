@@ -44,18 +44,18 @@ public class Enemy1 : MonoBehaviour
         if (rotate_interval >= 0.4f)
         {
             // 0 down, 1 up, 2 left, 3 right; Range excludes 4.
-            var _num = Random.Range(0, 4);
-            if (_num == 0)
+            var direction = Random.Range(0, 4);
+            if (direction == 0)
             {
                 v = -1;
                 h = 0;
             }
-            else if (_num == 1)
+            else if (direction == 1)
         {
             v = 1;
             h = 0;
         }
-            else if (_num == 2)
+            else if (direction == 2)
         {
             v = 0;
             h = -1;

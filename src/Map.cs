@@ -36,8 +36,8 @@ public class Map : MonoBehaviour
             Instantiate(item[6], new Vector3(-11, i, 0), Quaternion.identity);
         }
         // The player spawn point at (-2,-8) is the one Born with createPlayer set.
-        var ga_01 = Instantiate(item[5], new Vector3(-2, -8,0), Quaternion.identity);
-        ga_01.GetComponent<Born>().createPlayer = true;
+        var playerBorn = Instantiate(item[5], new Vector3(-2, -8,0), Quaternion.identity);
+        playerBorn.GetComponent<Born>().createPlayer = true;
         // Random positions come from a pool of 19×15 = 285 cells, and these loops request 115 of
         // them.
         for (int i = 0; i < 10; i++)
@@ -72,10 +72,10 @@ public class Map : MonoBehaviour
             // Integer Range is exclusive at the top: x in -9..9 and y in -7..7, inside the border.
             var x = Random.Range(-9, 10);
             var y = Random.Range(-7, 8);
-            var _createVec3 = new Vector3(x, y, 0);
-            if (!HasThePosition(_createVec3))
+            var randomPosition = new Vector3(x, y, 0);
+            if (!HasThePosition(randomPosition))
             {
-                return _createVec3;
+                return randomPosition;
             }
         }
     }
