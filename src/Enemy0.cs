@@ -74,7 +74,7 @@ public class Enemy0 : MonoBehaviour
         else if (v<0)
         {
             angle =new Vector3(0, 0, 180);
-;        }
+        }
         // Rotation is applied before each Translate, but moves are in world space, so facing does
         // not change the direction of travel.
         transform.rotation = Quaternion.Euler(angle);

@@ -82,7 +82,7 @@ public class Enemy1 : MonoBehaviour
         else if (v<0)
         {
             angle =new Vector3(0, 0, 180);
-;        }
+        }
         transform.Translate(Vector3.up *v * speed * Time.fixedDeltaTime, Space.World);
         if (h > 0)
         {

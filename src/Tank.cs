@@ -39,7 +39,7 @@ public class Tank : MonoBehaviour
         else if (v<0)
         {
             angle =new Vector3(0, 0, 180);
-;        }
+        }
         transform.Translate(Vector3.up *v * speed * Time.fixedDeltaTime, Space.World);
         var h = Input.GetAxisRaw("Horizontal");
         // The horizontal check runs after the vertical one, so on a diagonal the tank ends up
